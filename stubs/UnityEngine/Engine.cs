@@ -50,7 +50,7 @@ namespace UnityEngine
             fingers.Clear();
             nextAxes = new Dictionary<string, float>();
             nextKey = null;
-            Input.Begin(fingers, nextAxes, null);
+            Input.Begin(fingers, new Dictionary<string, float>(), null);
             PlayerPrefs.values.Clear();
             sceneName = "";
             pendingScene = null;
