@@ -43,10 +43,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            objects.Clear();
-            invokes.Clear();
-            destroys.Clear();
-            started.Clear();
+            Clear();
             fingers.Clear();
             nextAxes = new Dictionary<string, float>();
             nextKey = null;
@@ -64,11 +61,7 @@ namespace UnityEngine
         /// </summary>
         public static GameObject Prefab(GameObject gameObject)
         {
-            objects.Remove(gameObject);
-            foreach (Transform child in gameObject.transform)
-            {
-                Prefab(child.gameObject);
-            }
+            Remove(gameObject);
             return gameObject;
         }
 
@@ -197,13 +190,21 @@ namespace UnityEngine
 
         static void Load()
         {
+            Clear();
+            sceneName = pendingScene;
+            pendingScene = null;
+            BuildScene(sceneName);
+        }
+
+        /// <summary>
+        /// Empties the scene: its objects, calls waiting and destroys.
+        /// </summary>
+        static void Clear()
+        {
             objects.Clear();
             invokes.Clear();
             destroys.Clear();
             started.Clear();
-            sceneName = pendingScene;
-            pendingScene = null;
-            BuildScene(sceneName);
         }
 
         static void StartAll()

@@ -10,11 +10,6 @@ public class CameraAndSettingsTests
         return Play.Get<FollowCamera>("Main Camera");
     }
 
-    static T Control<T>(string name) where T : Component
-    {
-        return GameObject.Find(name).GetComponent<T>();
-    }
-
     [Fact]
     public void TheCameraOrbitsTheTargetWhenDragged()
     {
@@ -76,12 +71,12 @@ public class CameraAndSettingsTests
         Play.Begin("GameScene", 4);
         Assert.Null(GameObject.Find("ConfigPanel"));
         Play.Run("press ConfigSettings.OnConfigButton");
-        Assert.Equal(1, Control<Slider>("HorizontalSlider").value);
-        Assert.Equal(1, Control<Slider>("VerticalSlider").value);
-        Assert.False(Control<Toggle>("HorizontalReversToggle").isOn);
-        Assert.False(Control<Toggle>("VerticalReversToggle").isOn);
-        Assert.False(Control<Toggle>("CollapseSoundToggle").isOn);
-        Assert.Equal(-40, Control<Slider>("SeSlider").value);
+        Assert.Equal(1, Play.Get<Slider>("HorizontalSlider").value);
+        Assert.Equal(1, Play.Get<Slider>("VerticalSlider").value);
+        Assert.False(Play.Get<Toggle>("HorizontalReversToggle").isOn);
+        Assert.False(Play.Get<Toggle>("VerticalReversToggle").isOn);
+        Assert.False(Play.Get<Toggle>("CollapseSoundToggle").isOn);
+        Assert.Equal(-40, Play.Get<Slider>("SeSlider").value);
     }
 
     [Fact]
@@ -93,8 +88,8 @@ public class CameraAndSettingsTests
             Play.Run("press ConfigSettings.OnConfigButton", "slider HorizontalSlider 3", "toggle CollapseSoundToggle on", close);
             Assert.Null(GameObject.Find("ConfigPanel"));
             Play.Run("press ConfigSettings.OnConfigButton");
-            Assert.Equal(1, Control<Slider>("HorizontalSlider").value);
-            Assert.False(Control<Toggle>("CollapseSoundToggle").isOn);
+            Assert.Equal(1, Play.Get<Slider>("HorizontalSlider").value);
+            Assert.False(Play.Get<Toggle>("CollapseSoundToggle").isOn);
         }
     }
 
