@@ -194,14 +194,15 @@ public class BulletGenerator : MonoBehaviour
                 {
                     rapidFireFlg = true;
                     shotInterval = 0f;
-            // Counts touches so each touch index can be checked for lying over UI.
+            // Counts touches. The UI check below takes each touch's fingerId, since a touch's index
+            // shifts when an earlier finger lifts.
             int i = 0;
 
             foreach (Touch touch in Input.touches)
             {
                 // A touch over a UI element fires nothing, so pressing buttons does not also
                 // shoot.
-                if (EventSystem.current.IsPointerOverGameObject(i))
+                if (EventSystem.current.IsPointerOverGameObject(touch.fingerId))
                 {
                     UIFlg = true;
                 }

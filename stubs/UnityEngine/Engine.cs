@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour behaviour, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
         internal static readonly List<Object> destroys = new List<Object>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-        static readonly List<(Vector2 point, bool overUI)> fingers = new List<(Vector2, bool)>();
+        static readonly List<(Vector2 point, bool overUI, int id)> fingers = new List<(Vector2, bool, int)>();
         static Dictionary<string, float> nextAxes = new Dictionary<string, float>();
         static KeyCode? nextKey;
         internal static string sceneName = "";
@@ -84,12 +84,35 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Puts fingers down for the next frame, replacing those down; they stay until Release.
+        /// Puts fingers down for the next frame, replacing those down; they stay until Release. A
+        /// finger at the point of one already down is that finger and keeps its id; a new one takes
+        /// the lowest id not in use, as on a phone.
         /// </summary>
         public static void Touch(params (Vector2 point, bool overUI)[] points)
         {
+            List<(Vector2 point, bool overUI, int id)> down = new List<(Vector2, bool, int)>(fingers);
+            int[] ids = new int[points.Length];
+            for (int i = 0; i < points.Length; i++)
+            {
+                int kept = down.FindIndex(finger => finger.point.Equals(points[i].point));
+                ids[i] = kept >= 0 ? down[kept].id : -1;
+                if (kept >= 0)
+                {
+                    down.RemoveAt(kept);
+                }
+            }
             fingers.Clear();
-            fingers.AddRange(points);
+            for (int i = 0; i < points.Length; i++)
+            {
+                for (int free = 0; ids[i] < 0; free++)
+                {
+                    if (Array.IndexOf(ids, free) < 0)
+                    {
+                        ids[i] = free;
+                    }
+                }
+                fingers.Add((points[i].point, points[i].overUI, ids[i]));
+            }
         }
 
         /// <summary>
@@ -99,7 +122,7 @@ namespace UnityEngine
         {
             if (fingers.Count > 0)
             {
-                fingers[0] = (new Vector2(fingers[0].point.x + dx, fingers[0].point.y + dy), fingers[0].overUI);
+                fingers[0] = (new Vector2(fingers[0].point.x + dx, fingers[0].point.y + dy), fingers[0].overUI, fingers[0].id);
             }
             nextAxes["Horizontal"] = dx;
             nextAxes["Vertical"] = dy;

@@ -21,7 +21,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static Touch[] current = new Touch[0];
-        internal static bool[] overUI = new bool[0];
+        internal static HashSet<int> overUI = new HashSet<int>();
         internal static Dictionary<string, float> axes = new Dictionary<string, float>();
         internal static KeyCode? key;
         static bool held, down, up;
@@ -61,14 +61,17 @@ namespace UnityEngine
         /// <summary>
         /// Takes the host's fingers, axes and key for the frame that begins.
         /// </summary>
-        internal static void Begin(List<(Vector2 point, bool overUI)> fingers, Dictionary<string, float> nextAxes, KeyCode? nextKey)
+        internal static void Begin(List<(Vector2 point, bool overUI, int id)> fingers, Dictionary<string, float> nextAxes, KeyCode? nextKey)
         {
             current = new Touch[fingers.Count];
-            overUI = new bool[fingers.Count];
+            overUI = new HashSet<int>();
             for (int i = 0; i < fingers.Count; i++)
             {
-                current[i] = new Touch { position = fingers[i].point, fingerId = i };
-                overUI[i] = fingers[i].overUI;
+                current[i] = new Touch { position = fingers[i].point, fingerId = fingers[i].id };
+                if (fingers[i].overUI)
+                {
+                    overUI.Add(fingers[i].id);
+                }
             }
             down = fingers.Count > 0 && !held;
             up = fingers.Count == 0 && held;

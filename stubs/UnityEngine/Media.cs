@@ -83,15 +83,15 @@ namespace UnityEngine.EventSystems
         /// </summary>
         public bool IsPointerOverGameObject()
         {
-            return IsPointerOverGameObject(0);
+            return Input.current.Length > 0 && IsPointerOverGameObject(Input.current[0].fingerId);
         }
 
         /// <summary>
-        /// True for a finger that the host put over a UI element.
+        /// True for the finger of that id when the host put it over a UI element.
         /// </summary>
         public bool IsPointerOverGameObject(int pointerId)
         {
-            return pointerId >= 0 && pointerId < Input.overUI.Length && Input.overUI[pointerId];
+            return Input.overUI.Contains(pointerId);
         }
     }
 }

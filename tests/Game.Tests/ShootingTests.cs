@@ -39,6 +39,17 @@ public class ShootingTests
     }
 
     [Fact]
+    public void AfterAFingerLiftsTheButtonIsStillCheckedForTheFingerOnIt()
+    {
+        Play.Begin("GameScene", 4);
+        Play.Run("touch 100,100 960,540,ui 1500,900", "touch 960,540,ui 1500,900", "wait 1");
+        Vector3[] velocities = Play.Named("Bullet(Clone)").Select(shot => shot.GetComponent<Rigidbody>().velocity).ToArray();
+        Assert.True(velocities.Length > 2);
+        // Only the finger off the button goes on firing, though it is now the second touch.
+        Assert.All(velocities.Skip(2), velocity => Assert.Equal(velocities[1], velocity));
+    }
+
+    [Fact]
     public void HoldingFiresAgainAfterHalfASecondUntilRelease()
     {
         Play.Begin("GameScene", 4);
