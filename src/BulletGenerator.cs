@@ -215,8 +215,8 @@ public class BulletGenerator : MonoBehaviour
                // Input.mousePosition, so every touch fires at the same point.
                if (bulletType==1 && !UIFlg )
                 {
-                    GameObject igaguri = (GameObject)(Instantiate(bulletPrefab));
-                    Ray ray = Camera.main.ScreenPointToRay(new Vector2(touch.position.x, touch.position.y));
+                    GameObject igaguri = Instantiate(bulletPrefab);
+                    Ray ray = Camera.main.ScreenPointToRay(touch.position);
                     Vector3 v = ray.direction;
                     // Each type has its own launch strength: 5000, 30000 and 40000 for bullets,
                     // 3000 for grenades and 3 for the remote grenade.
@@ -225,7 +225,7 @@ public class BulletGenerator : MonoBehaviour
                     }
                  if (bulletType == 2 && !UIFlg)
                  {
-                    GameObject igaguri = (GameObject)(Instantiate(middleBulletPrefab));
+                    GameObject igaguri = Instantiate(middleBulletPrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     igaguri.GetComponent<IgaguriController>().Shoot(v.normalized * 30000f);
@@ -233,7 +233,7 @@ public class BulletGenerator : MonoBehaviour
                 }
                  if (bulletType == 3 && !UIFlg)
                  {
-                    GameObject iagurri = (GameObject)(Instantiate(bigBulletPrefab));
+                    GameObject iagurri = Instantiate(bigBulletPrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     iagurri.GetComponent<IgaguriController>().Shoot(v.normalized * 40000f);
@@ -241,7 +241,7 @@ public class BulletGenerator : MonoBehaviour
                 }
                  if (bulletType == 4 && !UIFlg)
                  {
-                    GameObject lowGranade = (GameObject)(Instantiate(lowGranadePrefab));
+                    GameObject lowGranade = Instantiate(lowGranadePrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     lowGranade.GetComponent<GranadeController>().Shoot(v.normalized * 3000f);
@@ -249,14 +249,14 @@ public class BulletGenerator : MonoBehaviour
                 }
                  if (bulletType == 5 && !UIFlg)
                  {
-                    GameObject middleGranade = (GameObject)(Instantiate(middleGranadePrefab));
+                    GameObject middleGranade = Instantiate(middleGranadePrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     middleGranade.GetComponent<GranadeController>().Shoot(v.normalized * 3000f);
                 }
                 if (bulletType == 6 && !UIFlg)
                 {
-                    GameObject highGranade = (GameObject)(Instantiate(highGranadePrefab));
+                    GameObject highGranade = Instantiate(highGranadePrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     highGranade.GetComponent<GranadeController>().Shoot(v.normalized * 3000f);
@@ -264,7 +264,7 @@ public class BulletGenerator : MonoBehaviour
                 }
                 if (bulletType == 7 && !UIFlg)
                 {
-                    GameObject remoteGranadePre = (GameObject)(Instantiate(remoteGranadePrefab));
+                    GameObject remoteGranadePre = Instantiate(remoteGranadePrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
                     remoteGranadePre.GetComponent<RemoteGranadeController>().Shoot(v.normalized * 3f);
