@@ -233,10 +233,10 @@ public class BulletGenerator : MonoBehaviour
                 }
                  if (bulletType == 3 && !UIFlg)
                  {
-                    GameObject iagurri = Instantiate(bigBulletPrefab);
+                    GameObject igaguri = Instantiate(bigBulletPrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
-                    iagurri.GetComponent<IgaguriController>().Shoot(v.normalized * 40000f);
+                    igaguri.GetComponent<IgaguriController>().Shoot(v.normalized * 40000f);
 
                 }
                  if (bulletType == 4 && !UIFlg)
@@ -264,10 +264,10 @@ public class BulletGenerator : MonoBehaviour
                 }
                 if (bulletType == 7 && !UIFlg)
                 {
-                    GameObject remoteGranadePre = Instantiate(remoteGranadePrefab);
+                    GameObject remoteGranade = Instantiate(remoteGranadePrefab);
                     Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                     Vector3 v = ray.direction;
-                    remoteGranadePre.GetComponent<RemoteGranadeController>().Shoot(v.normalized * 3f);
+                    remoteGranade.GetComponent<RemoteGranadeController>().Shoot(v.normalized * 3f);
                 }
                 i++;
             }
