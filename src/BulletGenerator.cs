@@ -194,10 +194,8 @@ public class BulletGenerator : MonoBehaviour
                 {
                     rapidFireFlg = true;
                     shotInterval = 0f;
-            // Counts touches. The UI check below takes each touch's fingerId, since a touch's index
-            // shifts when an earlier finger lifts.
-            int i = 0;
-
+            // The UI check below takes each touch's fingerId, since a touch's index shifts when an
+            // earlier finger lifts.
             foreach (Touch touch in Input.touches)
             {
                 // A touch over a UI element fires nothing, so pressing buttons does not also
@@ -269,7 +267,6 @@ public class BulletGenerator : MonoBehaviour
                     Vector3 v = ray.direction;
                     remoteGranade.GetComponent<RemoteGranadeController>().Shoot(v.normalized * 3f);
                 }
-                i++;
             }
 
         }
