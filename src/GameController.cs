@@ -214,10 +214,10 @@ public class GameController : MonoBehaviour
             stageObjMemory = stageObj[21];
         }
         stageNameText.text = stageName;
-        Vector3 targetY = cameraTargetObj.transform.position;
+        Vector3 targetPosition = cameraTargetObj.transform.position;
         // Raises the camera target by the stage height, for example 6 above where it was placed in
         // the scene.
-        cameraTargetObj.transform.position = new Vector3(targetY.x, targetY.y + cameraTargetPositionY, targetY.z);
+        cameraTargetObj.transform.position = new Vector3(targetPosition.x, targetPosition.y + cameraTargetPositionY, targetPosition.z);
         camera.GetComponent<FollowCamera>().distance = cameraDistance;
         // Adds to the ground's scene scale rather than setting it: a stage value of 40 makes the X
         // and Z scale 40 larger.

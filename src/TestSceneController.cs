@@ -202,11 +202,11 @@ public class TestSceneController : MonoBehaviour
         //テキストに書き込む
         stageNameText.text =  "test";
         //プレイヤーの位置を上げる
-        var targetTransform = cameraTargetObj.transform.position;
+        var targetPosition = cameraTargetObj.transform.position;
         // Adds 9 to the target's height from the scene, for example y 1 becomes 10. The other axes
         // stay as they are.
         cameraTargetObj.transform.position
-            = new Vector3(targetTransform.x, targetTransform.y + 9.0f, targetTransform.z);
+            = new Vector3(targetPosition.x, targetPosition.y + 9.0f, targetPosition.z);
         //カメラを遠ざける
         camera.GetComponent<FollowCamera>().distance = 30f;
         //地面を拡大する
