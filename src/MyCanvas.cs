@@ -15,14 +15,14 @@ public class MyCanvas : MonoBehaviour
     }
 
     // static function to change active state of Canvas-child GameObject
-    public static void SetActive(string name, bool b)
+    public static void SetActive(string name, bool active)
     {
         // Only direct children are searched, and only the first name match changes.
         foreach (Transform trns in _canvas.transform)
         {
             if (trns.name == name)
             {
-                trns.gameObject.SetActive(b);
+                trns.gameObject.SetActive(active);
                 return;
             }
         }
